@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Base for clickable patient parts; the defaults accept no tool and do nothing.
+/// </summary>
+public class Infection : MonoBehaviour {
+	[SerializeField]
+	public Constants.Task mType;
+	[SerializeField]
+	public Constants.Task mAbstractType;
+	[SerializeField]
+	public Constants.Task mParentBodyPart;
+	
+	void Start () {
+		// Logs on Start, not on a click.
+		print("mouse Down");
+	}
+	
+	void Update () {
+	}
+	
+	public virtual bool isElligible(ToolDTO pCosmentic) {
+		return false;
+	}
+	
+	public virtual void MouseDrag(ToolDTO pCosmentic) {
+	}
+	
+	public virtual void applyEffect(ToolDTO pCosmetic) {
+	}
+	
+}

@@ -91,8 +91,6 @@ public class MainMenuScript : MonoBehaviour {
 		} else {
 			Application.LoadLevel("SceneProblemInfo");
 		}
-		
-		Application.LoadLevel("SceneProblemInfo");
 	}
 
 	public void OnMoreGamesPressed() {

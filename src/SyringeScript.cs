@@ -56,6 +56,7 @@ public class SyringeScript : MonoBehaviour
 				toolKitHandler.OnSyringeAnimationEnd();
 				// Each completed push extends the thermometer time limit once.
 				thermScript.onInjectionApplied();
+				GameObject.FindGameObjectWithTag("eyes").SendMessage("startCrying");
                 this.gameObject.SetActive(false);
                 injection.SetActive(true);
             }

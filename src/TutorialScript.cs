@@ -37,6 +37,7 @@ public class TutorialScript : MonoBehaviour {
 		spriteToolTwo = toolTwo.GetComponent<tk2dSprite>();
 		
 		tutorialInfoList = Constants.TutorialDataList();
+		setInfo(tutorialInfoList[0], tutorialInfoList[1]);
 		
 		// Shows the muted icon when sound is off on entry.
 		if (Constants.isSoundActive == 0) {

@@ -181,7 +181,6 @@ namespace UnityEngine
 
 		public Quaternion rotation {
 			get { return localRotation; }
-			set { localRotation = value; }
 		}
 
 		public Transform parent {

@@ -135,8 +135,8 @@ namespace UnityEngine
 			scenes[name]();
 			building = false;
 			foreach (GameObject go in all.GetRange(start, all.Count - start)) {
-				if (go.activeInHierarchy) {
-					go.components.ForEach(c => Wake(c as MonoBehaviour));
+				if (go.transform.parent == null && go.activeSelf) {
+					Enable(go);
 				}
 			}
 		}

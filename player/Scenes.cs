@@ -100,11 +100,14 @@ public static class Scenes {
 		pimple.Pimple2 = Sprite(Make("Pimple2", pimple.transform, 10, 10), 0);
 		pimple.Pimple3 = Sprite(Make("Pimple3", pimple.transform, -10, -10), 0);
 		pimple.Pimple4 = Sprite(Make("Pimple4", pimple.transform, 10, -10), 0);
-		part("scar", patient.transform, 150, 0, Constants.Task.Cuts, false).GetComponent<tk2dSprite>().spriteNames.AddRange(new[] { "scar", Constants.ToolEffect.bandageOnCut.ToString() });
+		string[] cutSprites = { "scar", Constants.ToolEffect.bandageOnCut.ToString() };
+		part("scar", patient.transform, 150, 0, Constants.Task.Cuts, false).GetComponent<tk2dSprite>().spriteNames.AddRange(cutSprites);
 		for (int i = 1; i <= 6; i++) {
 			part(i == 1 ? "Nail" : "Nail" + i, patient.transform, -350 + i * 100, -250, Constants.Task.Bump, false);
 		}
-		part("scar2", patient.transform, -150, -50, Constants.Task.Cuts, true).gameObject.tag = "RTask";
+		InfectedPart scar2 = part("scar2", patient.transform, -150, -50, Constants.Task.Cuts, true);
+		scar2.gameObject.tag = "RTask";
+		scar2.GetComponent<tk2dSprite>().spriteNames.AddRange(cutSprites);
 		part("pimple2", patient.transform, 150, 100, Constants.Task.Pimple, true).gameObject.tag = "RTask";
 		part("injectionSpot", null, 950, 400, Constants.Task.Injection, true);
 

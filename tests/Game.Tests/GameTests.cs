@@ -124,6 +124,16 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void ALevelTenPatientShowsTheRepeatedPartsAndBandagesBothCuts() {
+		Play.GamePlay(10, Constants.Task.RedEyes, Constants.Task.Cuts, Constants.Task.Bump, Constants.Task.Pimple, Constants.Task.RedNose);
+		Assert.NotNull(Play.Find("scar2"));
+		Assert.NotNull(Play.Find("pimple2"));
+		Play.Do("drag bandage scar", "drag bandage scar2");
+		Assert.Equal(1, SpriteId("scar"));
+		Assert.Equal(1, SpriteId("scar2"));
+	}
+
+	[Fact]
 	public void MoreThanHalfDoneChangesThePatientAndAllDoneCompletesTheLevel() {
 		Play.GamePlay(3, Constants.Task.Cuts, Constants.Task.Pimple, Constants.Task.RedNose);
 		string patient = Constants.PatientSelected == 1 ? "CharBoy" : "CharGirl";

@@ -20,6 +20,7 @@ public class CategoryTask {
         CategoryTask newTask = new CategoryTask(taskToClone.mTask);
         newTask.status = taskToClone.status;
         newTask.accuracy = taskToClone.accuracy;
+        newTask.probCounts = taskToClone.probCounts;
         // Only the local parameter is set to null; the caller's object is unchanged.
         taskToClone = null;
 

@@ -10,7 +10,10 @@ public class MainSceenObjectRotation : MonoBehaviour {
 	public float intensity = 0.5f;
 	
 	void Start () {
-		rotation = transform.localRotation.z;
+		rotation = transform.localEulerAngles.z;
+		if (rotation > 180) {
+			rotation -= 360;
+		}
 	}
 	
 	void Update () {
@@ -22,6 +25,6 @@ public class MainSceenObjectRotation : MonoBehaviour {
 			offset = 5;
 		}
 		
-		transform.localRotation = Quaternion.Euler(new Vector3(transform.localRotation.x, transform.localRotation.y, rotation));
+		transform.localRotation = Quaternion.Euler(new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, rotation));
 	}
 }

@@ -57,6 +57,7 @@ public class ToolKitHandler : TouchHandler
         else
         {
             touchedGameObj = null;
+            toolModel = null;
         }
     }
 

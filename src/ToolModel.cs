@@ -66,7 +66,7 @@ public class ToolModel : MonoBehaviour {
 		}
 		if (mToolInfo.mTool == Constants.ToolType.DROPPER)
 		{
-			Drop.transform.position = new Vector3(this.transform.position.x - 50, this.transform.position.y-20, this.transform.position.z);
+			Drop.transform.position = new Vector3(toolGameObj.transform.position.x - 50, toolGameObj.transform.position.y-20, toolGameObj.transform.position.z);
 			Drop.SetActive(true);
 		}
 		// The part itself decides whether the tool has any effect.
@@ -102,7 +102,7 @@ public class ToolModel : MonoBehaviour {
 	/// onDeActive moves the tool twice.
 	/// </summary>
 	public void SetSelectedPosition() {
-			Vector3 pos = this.transform.localPosition;
+			Vector3 pos = toolGameObj.transform.localPosition;
 			toolGameObj.transform.localPosition = new Vector3(pos.x + selectedPosDiff.x, pos.y + selectedPosDiff.y, pos.z + selectedPosDiff.z);
 			
 			if (mToolInfo.mTool == Constants.ToolType.DROPPER)

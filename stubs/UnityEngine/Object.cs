@@ -183,6 +183,10 @@ namespace UnityEngine
 			get { return localRotation; }
 		}
 
+		public Vector3 localEulerAngles {
+			get { return new Vector3(localRotation.x, localRotation.y, localRotation.z); }
+		}
+
 		public Transform parent {
 			get { return parentTransform; }
 			set {

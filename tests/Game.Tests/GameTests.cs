@@ -95,6 +95,10 @@ public class GameTests {
 		Engine.SetTouch(false, Play.Find("bandage").transform.position);
 		Engine.Frame(Player.STEP);
 		Assert.Null(Play.Find("HintPanel"));
+
+		Play.Find("pimpleRemover").GetComponent<ToolModel>().isEnabled = false;
+		Assert.DoesNotContain("error", Play.Do("tap pimpleRemover"));
+		Assert.Null(Play.Find("HintPanel"));
 	}
 
 	[Fact]

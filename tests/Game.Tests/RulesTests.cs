@@ -39,6 +39,9 @@ public class RulesTests {
 
 		CategoryTask eyes = new CategoryTask(Constants.Task.RedEyes);
 		eyes.addProblemCount();
+		CategoryTask copy = CategoryTask.Clone(eyes);
+		copy.updateTaskCompletedAccuracy();
+		Assert.False(copy.Status);
 		eyes.updateTaskCompletedAccuracy();
 		Assert.False(eyes.Status);
 		eyes.updateTaskCompletedAccuracy();

@@ -40,7 +40,7 @@ public class EyesAnimScript : MonoBehaviour {
 	private CryScript CryPrefab;
 	private bool cryFlag;
 
-	private GameObject smileObj;
+	private GameObject crySoundObj;
 	
 	tk2dSprite mSprite;
 	Vector3 initialEyeBrowsPosition;
@@ -65,7 +65,7 @@ public class EyesAnimScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		smileObj = GameObject.FindGameObjectWithTag("crysound");
+		crySoundObj = GameObject.FindGameObjectWithTag("crysound");
 		mSprite = gameObject.GetComponent<tk2dSprite>();
 		iresStartPosition = ires.transform.localPosition;
 		timeForLastAnim = DateTime.Now;
@@ -111,7 +111,7 @@ public class EyesAnimScript : MonoBehaviour {
 	/// </summary>
 	private void startCrying() {
 		if(!isCrying) {
-			smileObj.audio.Play();
+			crySoundObj.audio.Play();
 			isCrying = true;
 			CryEye.SetActive(true);
 			stateEyeLid = GOEyeCover.activeSelf;
@@ -151,7 +151,7 @@ public class EyesAnimScript : MonoBehaviour {
 	/// </summary>
 	public void stopCrying() {
 		if(isCrying) {
-			smileObj.audio.Stop();
+			crySoundObj.audio.Stop();
 			CancelInvoke("cryingAnimation");
 			isCrying = false;
 			CryEye.SetActive(false);

@@ -44,7 +44,7 @@ public class InfectedPart : Infection {
 		mGameState = Util.GetGameStateScript();
 	}
 	
-	public override void MouseDrag (ToolDTO pCosmentic) {
+	public override void MouseDrag (ToolDTO pToolInfo) {
 		
 	}
 	
@@ -58,7 +58,7 @@ public class InfectedPart : Infection {
 		return ((task != null && !task.Status) || mType == Constants.Task.Injection) && (mType == pToolInfo.mTargetInfection || mAbstractType == pToolInfo.mTargetInfection);
 	}
 	
-	public override void applyEffect (ToolDTO pCosmetic) {
+	public override void applyEffect (ToolDTO pToolInfo) {
 		if(task != null && !task.Status) {
 			switch(mType) {
 				case Constants.Task.Bump:
@@ -80,7 +80,7 @@ public class InfectedPart : Infection {
 				
 				case Constants.Task.Cuts:
 
-				base.gameObject.GetComponent<tk2dSprite>().spriteId = base.gameObject.GetComponent<tk2dSprite>().GetSpriteIdByName(pCosmetic.effectSprite.ToString());
+				base.gameObject.GetComponent<tk2dSprite>().spriteId = base.gameObject.GetComponent<tk2dSprite>().GetSpriteIdByName(pToolInfo.effectSprite.ToString());
 				base.gameObject.transform.Rotate(new Vector3(base.gameObject.transform.rotation.x, base.gameObject.transform.rotation.y , base.gameObject.transform.rotation.z - 15));
 				task.updateTaskCompletedAccuracy();
 

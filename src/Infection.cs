@@ -19,14 +19,14 @@ public class Infection : MonoBehaviour {
 	void Update () {
 	}
 	
-	public virtual bool isElligible(ToolDTO pCosmentic) {
+	public virtual bool isElligible(ToolDTO pToolInfo) {
 		return false;
 	}
 	
-	public virtual void MouseDrag(ToolDTO pCosmentic) {
+	public virtual void MouseDrag(ToolDTO pToolInfo) {
 	}
 	
-	public virtual void applyEffect(ToolDTO pCosmetic) {
+	public virtual void applyEffect(ToolDTO pToolInfo) {
 	}
 	
 }

@@ -38,11 +38,11 @@ public class LevelCompleteScript : MonoBehaviour {
 		gameState = Util.GetGameStateScript();
 		int score = calculateScore();
 
-		tk2dTextMesh taskBG = scoreTextBG.GetComponent<tk2dTextMesh>();
+		tk2dTextMesh scoreBGMesh = scoreTextBG.GetComponent<tk2dTextMesh>();
 
 		String str = score.ToString();
 		scoreText.GetComponent<tk2dTextMesh>().text = str;
-		taskBG.text = str; 
+		scoreBGMesh.text = str; 
 
 		iTween.ShakeScale(scoreText, new Vector3(1, -5, 0), 0.15f);
 		iTween.ShakeScale(scoreTextBG, new Vector3(1, -5, 0), 0.15f);

@@ -89,8 +89,8 @@ public class EyesAnimScript : MonoBehaviour {
 						break;
 					case EyeAnims.Open:
 						GOEyeCover.SetActive(false);
-						ires.gameObject.SetActive(true);
-						redEyes.gameObject.SetActive(true);
+						ires.SetActive(true);
+						redEyes.SetActive(true);
 						break;					
 					case EyeAnims.MoveLeft:
 						break;
@@ -118,8 +118,8 @@ public class EyesAnimScript : MonoBehaviour {
 			stateIres = ires.activeSelf;
 			stateRedEye = redEyes.activeSelf;
 			GOEyeCover.SetActive(false);
-			ires.gameObject.SetActive(false);
-			redEyes.gameObject.SetActive(false);
+			ires.SetActive(false);
+			redEyes.SetActive(false);
 			mouthSprite = Mouth.GetComponent<tk2dAnimatedSprite>();
 			// The current mouth frame is remembered so stopCrying can put it back after the
 			// animation is stopped.
@@ -156,8 +156,8 @@ public class EyesAnimScript : MonoBehaviour {
 			isCrying = false;
 			CryEye.SetActive(false);
 			GOEyeCover.SetActive(stateEyeLid);
-			ires.gameObject.SetActive(stateIres);
-			redEyes.gameObject.SetActive(stateRedEye);
+			ires.SetActive(stateIres);
+			redEyes.SetActive(stateRedEye);
 			Mouth.GetComponent<tk2dAnimatedSprite>().Stop();
 			mouthSprite.spriteId = mouthId;
 			mainEyeSprite.color = eyeColor;

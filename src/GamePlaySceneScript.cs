@@ -24,14 +24,14 @@ public class GamePlaySceneScript : MonoBehaviour {
 
 		if (index <= 5)
 		{
-			GameObject.FindGameObjectWithTag("PatientChildGirl").gameObject.SetActive(false);
+			GameObject.FindGameObjectWithTag("PatientChildGirl").SetActive(false);
 			// 1 marks the boy and 2 the girl; InfectedPart and LevelCompleteScript read this
 			// value.
 			Constants.PatientSelected = 1;
 		}
 		else if (index > 5)
 		{
-			GameObject.FindGameObjectWithTag("PatientChildBoy").gameObject.SetActive(false);
+			GameObject.FindGameObjectWithTag("PatientChildBoy").SetActive(false);
 			Constants.PatientSelected = 2;
 		}
 

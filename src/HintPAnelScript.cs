@@ -58,34 +58,26 @@ public class HintPAnelScript:MonoBehaviour
         
         
 
-        tk2dSprite mCutSprite = cuts.GetComponent<tk2dSprite>();
-        tk2dSprite mPimpleSprite = pimple.GetComponent<tk2dSprite>();
-        tk2dSprite mRedNoseSprite = redNose.GetComponent<tk2dSprite>();
-        tk2dSprite mBumpSprite = bump.GetComponent<tk2dSprite>();
-        tk2dSprite mRedEyeSprite = redEyes.GetComponent<tk2dSprite>();
-        tk2dSprite mInjectionSprite = injection.GetComponent<tk2dSprite>();
         switch (mTask)
         {
             case Constants.Task.RedEyes:
-                // The sprite lookups above are not needed for the switch to work; each case
-                // activates the matching hint object.
                 redEyes.SetActive(true);
                
                 break;
             case Constants.Task.Cuts:
-                 mCutSprite.gameObject.SetActive(true);
+                 cuts.SetActive(true);
               
                 break;
             case Constants.Task.Bump:
-                mBumpSprite.gameObject.SetActive(true);
+                bump.SetActive(true);
                 
                 break;
             case Constants.Task.Pimple:
-                mPimpleSprite.gameObject.SetActive(true);
+                pimple.SetActive(true);
                 
                 break;
             case Constants.Task.RedNose:
-                mRedNoseSprite.gameObject.SetActive(true);
+                redNose.SetActive(true);
                
                 break;
             case Constants.Task.Injection:
@@ -93,23 +85,23 @@ public class HintPAnelScript:MonoBehaviour
             // white dog. Any other value falls back to the white dog.
             if(Constants.selectedPet == 2)
             {
-                injectionCat.GetComponent<tk2dSprite>().gameObject.SetActive(true);
+                injectionCat.SetActive(true);
             }
             else if(Constants.selectedPet == 0)
             {
-                injectionRabbit.GetComponent<tk2dSprite>().gameObject.SetActive(true);
+                injectionRabbit.SetActive(true);
             }
             else if(Constants.selectedPet == 1)
             {
-                injectionBrownDog.GetComponent<tk2dSprite>().gameObject.SetActive(true);
+                injectionBrownDog.SetActive(true);
             }
              else if(Constants.selectedPet == 3)
             {
-                injectionWhiteDog.GetComponent<tk2dSprite>().gameObject.SetActive(true);
+                injectionWhiteDog.SetActive(true);
             }
             else
             {
-                injectionWhiteDog.gameObject.SetActive(true);
+                injectionWhiteDog.SetActive(true);
             }
                 
                 break;
@@ -133,12 +125,6 @@ public class HintPAnelScript:MonoBehaviour
     /// </summary>
     public void resetSprites()
     {
-        tk2dSprite mCutSprite = cuts.GetComponent<tk2dSprite>();
-        tk2dSprite mPimpleSprite = pimple.GetComponent<tk2dSprite>();
-        tk2dSprite mRedNoseSprite = redNose.GetComponent<tk2dSprite>();
-        tk2dSprite mBumpSprite = bump.GetComponent<tk2dSprite>();
-        tk2dSprite mRedEyeSprite = redEyes.GetComponent<tk2dSprite>();
-        tk2dSprite mInjectionSprite = injection.GetComponent<tk2dSprite>();
 
         cuts.SetActive(false);
         pimple.SetActive(false);
@@ -150,19 +136,19 @@ public class HintPAnelScript:MonoBehaviour
         // pets stays active.
         if(Constants.selectedPet == 2)
         {
-            injectionCat.GetComponent<tk2dSprite>().gameObject.SetActive(false);
+            injectionCat.SetActive(false);
         }
         else if(Constants.selectedPet == 0)
         {
-          injectionRabbit.GetComponent<tk2dSprite>().gameObject.SetActive(false);
+          injectionRabbit.SetActive(false);
         }
         else if(Constants.selectedPet == 1)
         {
-              injectionBrownDog.GetComponent<tk2dSprite>().gameObject.SetActive(false);
+              injectionBrownDog.SetActive(false);
         }
         else if(Constants.selectedPet == 3)
         {
-                injectionWhiteDog.GetComponent<tk2dSprite>().gameObject.SetActive(false);
+                injectionWhiteDog.SetActive(false);
         }
     }
 

@@ -86,7 +86,7 @@ public class LevelCompleteScript : MonoBehaviour {
 	}
 
 	void showRateUs() {
-		GameObject rU = (GameObject) Instantiate(Resources.Load("RateUs"));
+		Instantiate(Resources.Load("RateUs"));
 	}
 	
 	public void OnRestartPressed() {
@@ -109,11 +109,8 @@ public class LevelCompleteScript : MonoBehaviour {
 	}
 	
 	private int calculateScore() {
-        Dictionary<string, tasksAccuracy> mapAccuracyPerTask = new Dictionary<string, tasksAccuracy>();
-        int score = 0;
         // Score is tasks × level × 20, e.g. 5 tasks on level 4 give 400; accuracy is not used.
-        score = gameState.SelectedPatient.Task.Count * gameState.SelectedPatient.Level * 20;
-		return score;
+        return gameState.SelectedPatient.Task.Count * gameState.SelectedPatient.Level * 20;
 	}
 	
 	public void OnYesPressed() {

@@ -32,7 +32,7 @@ public class MainMenuScript : MonoBehaviour {
 		// Any GameState left from an earlier visit is removed before a fresh one is loaded from
 		// Resources.
 		DestroyPrevGameState();
-		GameObject gs = GameObject.Instantiate(Resources.Load("GameState")) as GameObject;
+		GameObject.Instantiate(Resources.Load("GameState"));
 		gameState = Util.GetGameStateScript();
 		print(gameState);
 

@@ -46,7 +46,6 @@ public class ProblemsUI:MonoBehaviour
             default:
                 break;
         }
-        GameObject mProblObj;
     }
     // Update is called once per frame
     void Update() {

@@ -101,7 +101,7 @@ public class TeethHandler : MonoBehaviour
         increment = (1 - currBlueColor );
 
         //Get the valie of a single touch action on this perticular teeth
-        factor = increment / (float)actionTeethGUIModel.StrokeCount;
+        factor = increment / actionTeethGUIModel.StrokeCount;
 
         //Total amount of brightness to be increase
         increment = factor * actionTeethGUIModel.currentStrokeCount;

@@ -148,7 +148,7 @@ public class problemscript : MonoBehaviour {
 	
 	GameObject getRandomFromList(GameObject[] mObjArray) {
 		GameObject obj = mObjArray[Util.GetRandomInt(0, mObjArray.Length)];
-		obj.gameObject.tag = "RTaskActive";
+		obj.tag = "RTaskActive";
 		return obj;
 	}
 	
@@ -170,10 +170,8 @@ public class problemscript : MonoBehaviour {
 			objList.Add(objArr[i]);
 		}
 	
-		int ob1Count = objList.Count;
-	
 		// Swaps positions in pairs; with an odd count the last object keeps its place.
-		for (int i = ob1Count; i > 1; i -=2) {
+		for (int i = objList.Count; i > 1; i -=2) {
 			shuffle(getRandomFromList(objList), getRandomFromList(objList));
 		}
 	

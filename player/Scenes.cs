@@ -53,7 +53,7 @@ public static class Scenes {
 		ProblemInfoScript info = Make("ProblemInfo").AddComponent<ProblemInfoScript>();
 		info.ProblemTextHeading = Make("ProblemTextHeading");
 		info.Lines = Make("Lines");
-		for (int i = 1; i <= 5; i++) {
+		for (int i = 1; i <= LevelManagerScript.TOTAL_TASK; i++) {
 			Text("Problem" + i, info.ProblemTextHeading.transform, string.Empty);
 			Sprite(Make("Line" + i, info.Lines.transform), 0);
 		}

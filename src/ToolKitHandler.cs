@@ -86,7 +86,7 @@ public class ToolKitHandler : TouchHandler
         if (touchedGameObj != null && touchType == ScreenTouchType.TouchLong)
         {
             toolPosDiff = toolModel.SelectedPosDiff;
-            touchedGameObj.transform.position = new Vector3(tapPosition.x + toolPosDiff.x, tapPosition.y + toolPosDiff.y, -30);
+            touchedGameObj.transform.position = new Vector3(tapPosition.x + toolPosDiff.x, tapPosition.y + toolPosDiff.y, frontZ);
             if(toolModel!= null)
             {
                 GameObject mObj = GetTouchedGameObj(tapPosition);

@@ -40,7 +40,7 @@ public class InfectedPart : Infection {
 	}
 	
 	public void Initialize() {
-		mSprite = base.gameObject.GetComponent<tk2dSprite>();
+		mSprite = this.gameObject.GetComponent<tk2dSprite>();
 		mGameState = Util.GetGameStateScript();
 	}
 	
@@ -49,7 +49,7 @@ public class InfectedPart : Infection {
 	}
 	
 	public void upateCollider() {
-		base.transform.collider.transform.position = new Vector3(base.transform.collider.transform.position.x, 60, base.transform.collider.transform.position.z);
+		this.transform.collider.transform.position = new Vector3(this.transform.collider.transform.position.x, 60, this.transform.collider.transform.position.z);
 	}
 
 	public override bool isElligible (ToolDTO pToolInfo) {
@@ -80,8 +80,8 @@ public class InfectedPart : Infection {
 				
 				case Constants.Task.Cuts:
 
-				base.gameObject.GetComponent<tk2dSprite>().spriteId = base.gameObject.GetComponent<tk2dSprite>().GetSpriteIdByName(pToolInfo.effectSprite.ToString());
-				base.gameObject.transform.Rotate(new Vector3(base.gameObject.transform.rotation.x, base.gameObject.transform.rotation.y , base.gameObject.transform.rotation.z - 15));
+				this.gameObject.GetComponent<tk2dSprite>().spriteId = this.gameObject.GetComponent<tk2dSprite>().GetSpriteIdByName(pToolInfo.effectSprite.ToString());
+				this.gameObject.transform.Rotate(new Vector3(this.gameObject.transform.rotation.x, this.gameObject.transform.rotation.y , this.gameObject.transform.rotation.z - 15));
 				task.updateTaskCompletedAccuracy();
 
 				
@@ -91,11 +91,11 @@ public class InfectedPart : Infection {
 				break;
 				
 				case Constants.Task.Pimple:
-				base.gameObject.GetComponent<tk2dSprite>().spriteId = 27;
+				this.gameObject.GetComponent<tk2dSprite>().spriteId = 27;
 				Vector3 vecSmile = SecondSmile.transform.localPosition;
-				base.gameObject.transform.localPosition = new Vector3(vecSmile.x + 22, vecSmile.y , vecSmile.z);
+				this.gameObject.transform.localPosition = new Vector3(vecSmile.x + 22, vecSmile.y , vecSmile.z);
 				// Pimples stay visible half a second before HideMites hides them and this part.
-				base.Invoke("HideMites",0.5f);
+				Invoke("HideMites",0.5f);
 				task.Status = true;
 				task.updateTaskCompletedAccuracy();
 				task = null;
@@ -107,10 +107,10 @@ public class InfectedPart : Infection {
 				// The first three hits each lower alpha by 0.2; the fourth sets it to 0 and
 				// finishes the part, e.g. 1.0, 0.8, 0.6, 0.4, then 0.
 				if (transitionCount < TRANSITION_STEPS) {
-					base.gameObject.GetComponent<tk2dSprite>().color = new Color(1,1,1,base.gameObject.GetComponent<tk2dSprite>().color.a - 0.2f);
+					this.gameObject.GetComponent<tk2dSprite>().color = new Color(1,1,1,this.gameObject.GetComponent<tk2dSprite>().color.a - 0.2f);
 					transitionCount ++;
 				} else {
-					base.gameObject.GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
+					this.gameObject.GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
 					task.updateTaskCompletedAccuracy();
 					task = null;
 					checkIfStageCompleted();
@@ -141,7 +141,7 @@ public class InfectedPart : Infection {
 	}
 	
 	void deactiveSelf() {
-		base.gameObject.SetActive(false);
+		this.gameObject.SetActive(false);
 		checkIfStageCompleted();
 	}
 
@@ -162,7 +162,7 @@ public class InfectedPart : Infection {
 			Pimple4.SetActive(false);	
 		}
 		
-		base.gameObject.SetActive(false);
+		this.gameObject.SetActive(false);
 		
 	}
 	
@@ -205,7 +205,7 @@ public class InfectedPart : Infection {
 			HappyEyes.SetActive(true);
 			EyeCover.SetActive(false);
 			
-			base.Invoke("loadLevelCompeleteScene",2f);
+			Invoke("loadLevelCompeleteScene",2f);
 			
 		}
 

@@ -15,7 +15,7 @@ public class EyesAnimScript : MonoBehaviour {
 	[SerializeField]
 	private GameObject redEyes;
 
-	private const float CRY_CONST = .5f;
+	private const float CRY_INTERVAL = .5f;
 	[SerializeField]
 	private GameObject GOEyeCover;
 
@@ -129,9 +129,9 @@ public class EyesAnimScript : MonoBehaviour {
 			// The main eye sprite is made fully transparent while crying; its original color is
 			// kept in eyeColor for restoring.
 			mainEyeSprite.color = new Color(eyeColor.r, eyeColor.g, eyeColor.b, 0f);
-			// Starts the tear loop at once and repeats it every CRY_CONST (0.5) seconds until
+			// Starts the tear loop at once and repeats it every CRY_INTERVAL (0.5) seconds until
 			// CancelInvoke in stopCrying.
-			InvokeRepeating("cryingAnimation", 0, CRY_CONST);
+			InvokeRepeating("cryingAnimation", 0, CRY_INTERVAL);
 		}
 	}
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Shown code never calls these handlers; they are reached by name through Unity messaging, so
+/// No script calls these handlers; the ad plug-in reaches them by name through Unity messaging, so
 /// renaming one stops it receiving its event.
 /// </summary>
 public class MoPubAndroidEventListener : MonoBehaviour

@@ -12,7 +12,7 @@ public class ToyScript : MonoBehaviour {
 
 
 	/// <summary>
-	/// Not called from shown code; ends the eyes' crying.
+	/// Sent by name from the toy animation's end event; ends the eyes' crying.
 	/// </summary>
 	public void onCryComplete () {
 		animScript.stopCrying();
